@@ -497,7 +497,7 @@ public class MainMenuScript : MonoBehaviour {
 	public void selectscene1()
 	{
 		// The LoadLevel arguments are build-settings indices: scene2 uses 3–7, scene3 8–12, scene4
-		// 13–17, scene7 17–21, scene8 22–26. Reordering the build list breaks every one of these
+		// 13–17, scene7 18–22, scene8 23–27. Reordering the build list breaks every one of these
 		// calls.
 		Application.LoadLevel (2);
 	}
@@ -661,14 +661,14 @@ public class MainMenuScript : MonoBehaviour {
 	public void selectscene7level1()
 	{
 		
-		Application.LoadLevel (17);
+		Application.LoadLevel (18);
 	}
 	
 	public void selectscene7level2()
 	{
 		
 		if (PlayerPrefs.GetInt ("scene7level2") == 1) {
-			Application.LoadLevel (18);
+			Application.LoadLevel (19);
 				}
 	}
 	
@@ -676,7 +676,7 @@ public class MainMenuScript : MonoBehaviour {
 	{
 		
 		if (PlayerPrefs.GetInt ("scene7level3") == 1) {
-			Application.LoadLevel (19);
+			Application.LoadLevel (20);
 				}
 		
 	}
@@ -685,7 +685,7 @@ public class MainMenuScript : MonoBehaviour {
 	{
 		
 		if (PlayerPrefs.GetInt ("scene7level4") == 1) {
-			Application.LoadLevel (20);
+			Application.LoadLevel (21);
 				}
 		
 	}
@@ -694,7 +694,7 @@ public class MainMenuScript : MonoBehaviour {
 	{
 		
 		if (PlayerPrefs.GetInt ("scene7level5") == 1) {
-			Application.LoadLevel (21);
+			Application.LoadLevel (22);
 				}
 		
 	}
@@ -710,14 +710,14 @@ public class MainMenuScript : MonoBehaviour {
 	public void selectscene8level1()
 	{
 		
-		Application.LoadLevel (22);
+		Application.LoadLevel (23);
 	}
 	
 	public void selectscene8level2()
 	{
 		
 		if (PlayerPrefs.GetInt ("scene8level2") == 1) {
-			Application.LoadLevel (23);
+			Application.LoadLevel (24);
 				}
 	}
 	
@@ -725,7 +725,7 @@ public class MainMenuScript : MonoBehaviour {
 	{
 		
 		if (PlayerPrefs.GetInt ("scene8level3") == 1) {
-			Application.LoadLevel (24);
+			Application.LoadLevel (25);
 				}
 		
 	}
@@ -734,7 +734,7 @@ public class MainMenuScript : MonoBehaviour {
 	{
 		
 		if (PlayerPrefs.GetInt ("scene8level4") == 1) {
-			Application.LoadLevel (25);
+			Application.LoadLevel (26);
 				}
 		
 	}
@@ -743,7 +743,7 @@ public class MainMenuScript : MonoBehaviour {
 	{
 		
 		if (PlayerPrefs.GetInt ("scene8level5") == 1) {
-			Application.LoadLevel (26);
+			Application.LoadLevel (27);
 				}
 		
 	}
