@@ -92,7 +92,7 @@ count = 0;
 		gameover = false;
 		
 		// Time.timeScale survives scene loads, and game over, level complete and pause all leave
-		// it at 0. A restart or menu load would stay frozen without this reset.
+		// it at 0. A restart would stay frozen without this reset; the menu resets it in its own Start.
 		Time.timeScale = 1;
 		
 		levelcompletedcheck = false;

@@ -84,6 +84,8 @@ public class MainMenuScript : MonoBehaviour {
 	
 		OnlyOnce = true;
 		showstartapp = true;
+		// A level left by its menu button can leave timeScale at 0, which would stop the earn-more timer.
+		Time.timeScale = 1;
 
 
 
