@@ -95,7 +95,7 @@ public static class Program {
 	static void Touch (string name, string message, object value) {
 		GameObject target = Find (name);
 		if (target == null) {
-			Console.WriteLine ("The " + name + " is gone.");
+			Console.WriteLine ("No " + name + " here.");
 		} else {
 			target.SendMessage (message, value);
 		}
