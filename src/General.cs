@@ -698,13 +698,14 @@ count = 0;
 		PlayerPrefs.SetInt("Money", Delivery.coins);
 		timelabel.text = " " + timer.ToString("F0");
 		// deltaTime is 0 while timeScale is 0, so the clock stops during pause and the help
-		// screen. It can dip just below zero before game over fires.
+		// screen. It can dip just below zero before game over fires. Once all deliveries are
+		// made, running out of time no longer ends the game.
 		if (timer >=0)
 		{
 			timer -= Time.deltaTime;
 		}
 		
-		if (timer <=0)
+		if (timer <=0 && timecheck == false)
 		{
 			gameover = true;
 		}

@@ -183,6 +183,14 @@ public class LevelTests : Play {
 		Assert.Equal ("129", Text ("complete/bonus"));
 		Assert.Equal (" " + (90 + bonus), Text ("hud/coins"));
 		Assert.Equal (1, Printed ("Unity ad shown"));
+
+		// The last delivery with under five seconds left still completes the level.
+		Open ("Level 2A");
+		Run ("deliver right", "wait 5.1", "deliver left", "wait 5.1", "wait 47", "deliver right", "wait 5.1");
+		AssertStopped ("complete");
+		Assert.False (Shown ("gameover"));
+		Assert.Equal (" " + (2 * 90 + bonus + int.Parse (Text ("complete/bonus"))), Text ("hud/coins"));
+		Assert.Equal (2, Printed ("Unity ad shown"));
 	}
 
 	[Fact]
