@@ -29,7 +29,7 @@ public class General : MonoBehaviour
 	public UnityEngine.AudioSource music;
 	public UnityEngine.AudioSource engineaudio;
 	
-	private float timer2;
+	private float levelcompletedtimer;
 	private bool timecheck;
 	
 	public GameObject[] spawnpoints;
@@ -99,7 +99,7 @@ count = 0;
 		
 		gearchange.spriteName = "ICeCreamGearShift";
 		
-		timer2 = 5;
+		levelcompletedtimer = 5;
 		timecheck = false;
 		
 		if (Application.loadedLevelName == "Level 1")
@@ -713,12 +713,12 @@ count = 0;
 		// Once all deliveries are made, the complete panel waits 5 seconds of game time.
 		if (timecheck == true)
 		{
-			if (timer2>=0)
+			if (levelcompletedtimer>=0)
 			{
-				timer2 -= Time.deltaTime;
+				levelcompletedtimer -= Time.deltaTime;
 			}
 			
-			if (timer2<=0)
+			if (levelcompletedtimer<=0)
 			{
 				levelcompletedcheck = true;
 			}
