@@ -1,7 +1,7 @@
 using UnityEngine;
 
 public class ExtraCoins : MonoBehaviour {
-	public UnityEngine.AudioSource sound;
+	public AudioSource sound;
 	public GameObject coin;
 	public UIPanel coinspanel;
 	public UISprite coinssprite;

@@ -2,7 +2,7 @@ using UnityEngine;
 
 public class ExtraTime : MonoBehaviour {
 
-	public UnityEngine.AudioSource sound;
+	public AudioSource sound;
 	public GameObject time;
 	public UIPanel timepanel;
 	public UISprite timesprite;

@@ -26,8 +26,8 @@ public class General : MonoBehaviour
 	
 	public GameObject minimap;
 	
-	public UnityEngine.AudioSource music;
-	public UnityEngine.AudioSource engineaudio;
+	public AudioSource music;
+	public AudioSource engineaudio;
 	
 	private float levelcompletedtimer;
 	private bool timecheck;
