@@ -566,7 +566,6 @@ count = 0;
 	// Escape. quitgameno undoes the freeze.
 	if (Input.GetKeyDown(KeyCode.Escape)) 
 		{
-			{
 				if (pausecheck==false && gameover == false && levelcompletedcheck == false)
 				{
 				Time.timeScale = 0;
@@ -577,7 +576,6 @@ count = 0;
 						Heyzap.HZInterstitialAd.show();
 					}
 				}
-			}
 		}
 	
 	
