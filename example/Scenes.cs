@@ -56,7 +56,7 @@ public static class Scenes {
 	static void Level (string name) {
 		General game = Add<General> ("game");
 		game.cameras = new GameObject [7];
-		for (int i = 0; i < 7; i++) {
+		for (int i = 0; i < game.cameras.Length; i++) {
 			game.cameras [i] = new GameObject ("camera" + i);
 		}
 		Panel ("hud", true);
